@@ -1,0 +1,20 @@
+namespace SDK.Android
+{
+	/// <summary>
+	/// Fully qualified Java class names resolved through JNI. Each must match the bundled Android
+	/// library exactly.
+	/// </summary>
+	internal class Utils
+	{
+		public const string SDKNewClassName = "a.a.App";
+		public const string AdsClassName = "a.a.AdConfig";
+		public const string AdsListenerClassName = "a.a.AdsListener";
+		public const string SDKListenerClassName = "a.a.RequestListener";
+		public const string AdSettingClassName = "com.facebook.ads.AdSettings";
+		public const string UnityActivityClassName = "com.unity3d.player.UnityPlayer";
+
+		public Utils ()
+		{
+		}
+	}
+}

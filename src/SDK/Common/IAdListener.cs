@@ -1,0 +1,9 @@
+namespace SDK.Common
+{
+    interface IAdListener
+    {
+        void onLoaded(string param);
+        void onError(string param, string error);
+        void onDismissed(string param);
+    }
+}
