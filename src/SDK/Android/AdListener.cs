@@ -1,0 +1,32 @@
+using UnityEngine;
+using SDK.Common;
+namespace SDK.Android
+{
+	/// <summary>
+	/// Java invokes these private methods by name, so renaming them breaks callback dispatch.
+	/// </summary>
+	internal class AdListener : AndroidJavaProxy
+	{
+		private IAdListener listener;
+
+		internal AdListener (IAdListener listener) : base(Utils.AdsListenerClassName)
+		{
+			this.listener = listener;
+		}
+
+		private void onLoaded (string param)
+		{
+			listener.onLoaded (param);
+		}
+
+		private void onError (string param, string error)
+		{
+			listener.onError (param, error);
+		}
+
+		private void onDismissed (string param)
+		{
+			listener.onDismissed (param);
+		}
+	}
+}
