@@ -58,8 +58,8 @@ namespace UnityEngine
 			}
 			foreach (var child in original.transform.children) {
 				var childCopy = Copy (child.gameObject, map);
-				childCopy.transform.localPosition = child.localPosition;
 				childCopy.transform.parent = copy.transform;
+				childCopy.transform.localPosition = child.localPosition;
 				childCopy.SetActive (child.gameObject.activeSelf);
 			}
 			return copy;
