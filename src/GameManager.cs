@@ -74,10 +74,13 @@ public class GameManager : MonoBehaviour
 	void Update ()
 	{
 		// A destroyed player compares equal to null through Unity's overloaded ==. Losing either
-		// player starts the lose panel once, guarded by isgameover.
+		// player starts the lose panel once, guarded by isgameover, and ends every later frame here.
 		if (_redPlayer == null && isgameover == false || _bluePlayer == null && isgameover == false || (_redPlayer == null && _bluePlayer == null && isgameover == false)) {
 			StartCoroutine (_displayPanelLose ());
 			isgameover = true;
+			return;
+		}
+		if (_redPlayer == null || _bluePlayer == null) {
 			return;
 		}
 
@@ -96,6 +99,7 @@ public class GameManager : MonoBehaviour
 		}
 		if (checkWinAfterCubDown == true) {
 			StartCoroutine (setgameOver ());
+			checkWinAfterCubDown = false;
 		}
 	}
 
@@ -133,7 +137,7 @@ public class GameManager : MonoBehaviour
 		if (_redPlayer.transform.position.x > pointSetWin.transform.position.x && _bluePlayer.transform.position.x < pointSetWin.transform.position.x && isgameover == false	|| _redPlayer.transform.position.x < pointSetWin.transform.position.x && _bluePlayer.transform.position.x > pointSetWin.transform.position.x && isgameover == false || _redPlayer.transform.position.x < pointSetWin.transform.position.x && _bluePlayer.transform.position.x < pointSetWin.transform.position.x && isgameover == false) {
 			GameManagerDemo.Instance.LosePanel.SetActive (true);
 			adsgameover.loadAndShowAds ("game_over");
-			isgameover = false;
+			isgameover = true;
 			Time.timeScale = 0;
 		}
 	}

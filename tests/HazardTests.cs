@@ -32,9 +32,9 @@ public class HazardTests
 	{
 		Assert.True (CageAfter (2, "makeCubDownEnd1", 1f) < -1f);
 		Assert.Equal (1, Play.Count ("sound: lock"));
-		Assert.True (GameManager.instance.checkWinAfterCubDown);
 		Assert.True (CageAfter (3, "makeCubDownLv2", 1f) < -1f);
-		Assert.False (GameManager.instance.checkWinAfterCubDown);
+		Host.Run (4.1f);
+		Assert.False (GameManagerDemo.Instance.LosePanel.activeSelf);
 		Assert.Equal (1.5f, CageAfter (4, "makeCupUpLv3", 3f), 1);
 		Assert.Equal (1.5f, CageAfter (5, "makeCubUpLv4", 3f), 1);
 		Assert.Equal (2f, CageAfter (6, "makeCupUpLv5", 3f), 1);
@@ -131,5 +131,16 @@ public class HazardTests
 		Play.Level ();
 		Play.At ("bluePlayer", -6.8f);
 		Dies ("bluePlayer");
+
+		Play.Level ();
+		Play.At ("bluePlayer", 13f);
+		Play.At ("redPlayer", 15f);
+		Host.Run (0.04f);
+		Object.Destroy (Play.Find ("redPlayer"));
+		Host.Run (0.04f);
+		Play.At ("bluePlayer", 16f);
+		Host.Run (2.1f);
+		Assert.True (GameManagerDemo.Instance.LosePanel.activeSelf);
+		Assert.Equal (0, Play.Count ("System.Exception: MissingReferenceException: redPlayer has been destroyed"));
 	}
 }

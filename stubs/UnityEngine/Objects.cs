@@ -82,7 +82,7 @@ namespace UnityEngine
 
 		public bool activeSelf { get; private set; } = true;
 		public bool activeInHierarchy => activeSelf && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
-		public Transform transform => (Transform)components [0];
+		public Transform transform => destroyed ? throw new Exception ("MissingReferenceException: " + name + " has been destroyed") : (Transform)components [0];
 		public GameObject gameObject => this;
 
 		public void SetActive (bool value)
