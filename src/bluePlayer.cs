@@ -17,6 +17,7 @@ public class bluePlayer : MonoBehaviour
 	public Transform pointGroundRight, pointGroundLeft, pointGround;
 	public GameObject particleBluePlayer;
 	public Vector3 dir;
+	private bool pressJump;
 
 
 	// Use this for initialization
@@ -39,12 +40,16 @@ public class bluePlayer : MonoBehaviour
 		isGrounded = Physics2D.OverlapCircle (pointGround.position, 0.05f, 1 << 10);
 		isdocRight = Physics2D.OverlapCircle (pointGroundRight.position, 0.05f, 1 << 13);
 		isdocLeft = Physics2D.OverlapCircle (pointGroundLeft.position, 0.05f, 1 << 14);
-			
+		// A press is kept for the next physics step, which may not come in this frame.
+		if (Input.GetKeyDown (KeyCode.UpArrow)) {
+			pressJump = true;
+		}
 	}
 
 	void FixedUpdate ()
 	{
 		moveBluePlayer ();
+		pressJump = false;
 	}
 
 	public void _set ()
@@ -76,7 +81,7 @@ public class bluePlayer : MonoBehaviour
 			}
 			// Jumping is allowed when grounded or touching either slope. Vertical velocity becomes
 			// 0.9 × 15 = 13.5.
-			if (Input.GetKeyDown (KeyCode.UpArrow) && isGrounded == true||Input.GetKeyDown(KeyCode.UpArrow)&&isdocRight==true || Input.GetKeyDown (KeyCode.UpArrow) && isdocLeft == true) {
+			if (pressJump && isGrounded == true||pressJump&&isdocRight==true || pressJump && isdocLeft == true) {
 				rb.velocity = new Vector2 (rb.velocity.x, 0.9f * speedJump);
 
 			}

@@ -8,6 +8,7 @@ public class redPlayer : MonoBehaviour
     public Transform pointGroundRight,pointGroundLeft,pointGround;//check chân
     public Vector3 dir;
     public GameObject particleRedPlayer;
+    private bool pressJump;
     void Start()
     {
         isGrounded = true;
@@ -22,9 +23,14 @@ public class redPlayer : MonoBehaviour
         isGrounded = Physics2D.OverlapCircle(pointGround.position, 0.05f, 1 << 10);
         isdocRight = Physics2D.OverlapCircle(pointGroundRight.position, 0.05f, 1 << 13);
         isdocLeft = Physics2D.OverlapCircle(pointGroundLeft.position, 0.05f, 1 << 14);
+        // A press is kept for the next physics step, which may not come in this frame.
+        if (Input.GetKeyDown(KeyCode.UpArrow)){
+            pressJump = true;
+        }
     }
     void FixedUpdate(){
         moveRedPlayer();
+        pressJump = false;
     }
     public void _set(){
         dir = Camera.main.WorldToViewportPoint(transform.position);
@@ -61,7 +67,7 @@ public class redPlayer : MonoBehaviour
                     transform.Translate(Vector2.right * speed * Time.deltaTime);
                 }
             }
-            if ((Input.GetKeyDown(KeyCode.UpArrow) && isGrounded)||(Input.GetKeyDown(KeyCode.UpArrow) && isdocRight)|| (Input.GetKeyDown(KeyCode.UpArrow) && isdocLeft))//ấn vào thì nhân vật nhảy
+            if ((pressJump && isGrounded)||(pressJump && isdocRight)|| (pressJump && isdocLeft))//ấn vào thì nhân vật nhảy
             { 
                 rb.velocity = new Vector2(rb.velocity.x, 0.9f * speedJump);                
             }

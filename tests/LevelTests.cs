@@ -41,6 +41,7 @@ public class LevelTests
 		float y = red.position.y;
 		Assert.True (y > 1.5f);
 		Host.Press (KeyCode.UpArrow);
+		Host.Run (0.02f);
 		Assert.True (red.GetComponent<Rigidbody2D> ().velocity.y < 10f);
 		Host.Run (1.5f);
 		Assert.Equal (0.5f, red.position.y, 2);
