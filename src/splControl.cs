@@ -7,6 +7,7 @@ using UnityEngine.SceneManagement;
 public class splControl : MonoBehaviour {
 
 	public InterstitialAdControl interAdControl;
+	private IEnumerator networkError;
 	// Use this for initialization
 	void Awake ()
 	{
@@ -17,7 +18,7 @@ public class splControl : MonoBehaviour {
 		ConstantSdk.sdkControl.startSDK ();
 		interAdControl = new InterstitialAdControl ();
 		// Fallback: if the SDK never finishes, scene 1 still loads after six seconds.
-		StartCoroutine (RunGameonNetWorkError ());
+		StartCoroutine (networkError = RunGameonNetWorkError ());
 	}
 
 	void Start ()
@@ -40,7 +41,7 @@ public class splControl : MonoBehaviour {
 	{	
 		interAdControl.loadAndShowAds ("start_app");
 		ConstantSdk.sdkControl.loadExitAds ();
-		StopCoroutine (RunGameonNetWorkError ());
+		StopCoroutine (networkError);
 		// After the SDK finishes, scene 1 loads in 0.7 s instead of waiting for the 6 s fallback.
 		StartCoroutine (StartGame ());
 	}
