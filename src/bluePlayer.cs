@@ -106,7 +106,7 @@ public class bluePlayer : MonoBehaviour
 			Destroy (coll.gameObject);
 			// Destroy is deferred to the end of the frame, so transform.position is still valid
 			// after line 626.
-			GameObject obj = (GameObject)Instantiate (particleBluePlayer, transform.position, Quaternion.identity);
+			GameObject obj = Instantiate (particleBluePlayer, transform.position, Quaternion.identity);
 			Destroy (gameObject);
 			AudioControl.Instance.OpenSound ("die");
 			Destroy (obj, 0.8f);
@@ -117,13 +117,13 @@ public class bluePlayer : MonoBehaviour
 	{
 		if (other.gameObject.tag == "sphere") {
 			Destroy (gameObject);
-			GameObject obj = (GameObject)Instantiate (particleBluePlayer, transform.position, Quaternion.identity);
+			GameObject obj = Instantiate (particleBluePlayer, transform.position, Quaternion.identity);
 			AudioControl.Instance.OpenSound ("die");
 			Destroy (obj, 0.8f);
 		}
 		if (other.gameObject.tag == "pointDie") {
 			Destroy (gameObject);
-			GameObject obj = (GameObject)Instantiate (particleBluePlayer, transform.position, Quaternion.identity);
+			GameObject obj = Instantiate (particleBluePlayer, transform.position, Quaternion.identity);
 			AudioControl.Instance.OpenSound ("die");
 			Destroy (obj, 0.8f);
 		}
