@@ -105,7 +105,7 @@ public class bluePlayer : MonoBehaviour
 		if (coll.tag == "bullet") {
 			Destroy (coll.gameObject);
 			// Destroy is deferred to the end of the frame, so transform.position is still valid
-			// after line 626.
+			// after Destroy (gameObject).
 			GameObject obj = Instantiate (particleBluePlayer, transform.position, Quaternion.identity);
 			Destroy (gameObject);
 			AudioControl.Instance.OpenSound ("die");
