@@ -52,8 +52,7 @@ namespace SDK.Android
 		public bool isExitAdLoaded ()
 		{
 			// This is a synchronous JNI call that returns the Java boolean directly.
-			bool result = ads.CallStatic<bool> ("isExitAdLoaded");
-			return result;
+			return ads.CallStatic<bool> ("isExitAdLoaded");
 		}
 
 		public void setDefaultAds (string param, string type, string idads, int first, int next, int freAds, int freBottomAds, int back, int color)
