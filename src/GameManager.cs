@@ -87,7 +87,7 @@ public class GameManager : MonoBehaviour
 		changeMove ();
 
 
-		// checkWin is armed when blue touches pointEnd. Winning then needs both players past
+		// checkWin is armed when either player touches pointEnd. Winning then needs both players past
 		// pointSetWin on x, and iswin ensures it starts once.
 		if (checkWin == true) {
 			if (_redPlayer.transform.position.x > pointSetWin.transform.position.x) {

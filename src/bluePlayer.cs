@@ -98,7 +98,7 @@ public class bluePlayer : MonoBehaviour
 		}
 
 		if (coll.tag == "pointEnd") {
-			// Only blue reaching pointEnd arms GameManager's win check.
+			// Reaching pointEnd arms GameManager's win check, as it does for red.
 			GameManager.instance.checkWin = true;
 		}
 			
