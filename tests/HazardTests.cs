@@ -6,7 +6,7 @@ public class HazardTests
 {
 	static yellowLock Touch (string lockName)
 	{
-		var l = Play.Find (lockName).GetComponent<yellowLock> ();
+		var l = GameObject.Find (lockName).GetComponent<yellowLock> ();
 		Play.At ("redPlayer", 0f);
 		Host.Run (0.04f);
 		Play.At ("redPlayer", l.transform.position.x);
@@ -19,7 +19,7 @@ public class HazardTests
 	static float CageAfter (int buildIndex, string lockName, float seconds)
 	{
 		Play.Level (buildIndex);
-		var cage = Play.Find ("cage").transform;
+		var cage = GameObject.Find ("cage").transform;
 		float y = cage.position.y;
 		Assert.True (Opened (Touch (lockName)));
 		Host.Run (seconds);
@@ -39,12 +39,12 @@ public class HazardTests
 		Assert.Equal (1.5f, CageAfter (5, "makeCubUpLv4", 3f), 1);
 		Assert.Equal (2f, CageAfter (6, "makeCupUpLv5", 3f), 1);
 		Assert.Equal (0f, CageAfter (7, "makeCupMoveRightLv6", 1f), 3);
-		Assert.Equal (2.5f, Play.Find ("cage").transform.position.x, 1);
+		Assert.Equal (2.5f, GameObject.Find ("cage").transform.position.x, 1);
 		Assert.False (GameManager.instance.checkCupMoveRight);
 
 		foreach (var (level, hides) in new[] { (2, new string[0]), (4, new[] { "hide", "hide1" }), (7, new[] { "hide6" }) }) {
 			Play.Level (level);
-			var hidden = System.Array.ConvertAll (hides, Play.Find);
+			var hidden = System.Array.ConvertAll (hides, GameObject.Find);
 			if (hidden.Length > 0) {
 				hidden [0].SetActive (false);
 				Assert.False (Opened (Touch ("activeShoot")));
@@ -95,20 +95,20 @@ public class HazardTests
 		Assert.Equal (Vector2.down, down.dir);
 		Host.Run (0.2f);
 		Assert.False (down);
-		Object.Destroy (Play.Find ("bluePlayer"));
+		Object.Destroy (GameObject.Find ("bluePlayer"));
 		Host.Run (2f);
 		Assert.Equal (1, Play.Count ("sound: shoot"));
 	}
 
 	static void Dies (string player)
 	{
-		for (int i = 0; i < 300 && Play.Find (player) != null; i++)
+		for (int i = 0; i < 300 && GameObject.Find (player) != null; i++)
 			Host.Run (0.02f);
 		Assert.Equal (1, Play.Count ("sound: die"));
 		string particle = player == "redPlayer" ? "particleRedPlayer(Clone)" : "particleBluePlayer(Clone)";
-		Assert.NotNull (Play.Find (particle));
+		Assert.NotNull (GameObject.Find (particle));
 		Host.Run (0.9f);
-		Assert.Null (Play.Find (particle));
+		Assert.Null (GameObject.Find (particle));
 		Assert.False (GameManagerDemo.Instance.LosePanel.activeSelf);
 		Host.Run (0.2f);
 		Assert.True (GameManagerDemo.Instance.LosePanel.activeSelf);
@@ -136,7 +136,7 @@ public class HazardTests
 		Play.At ("bluePlayer", 13f);
 		Play.At ("redPlayer", 15f);
 		Host.Run (0.04f);
-		Object.Destroy (Play.Find ("redPlayer"));
+		Object.Destroy (GameObject.Find ("redPlayer"));
 		Host.Run (0.04f);
 		Play.At ("bluePlayer", 16f);
 		Host.Run (2.1f);

@@ -19,8 +19,8 @@ public class LevelTests
 	public void Arrows_move_only_the_active_player_faster_and_diagonally_on_slopes_and_jump_only_from_the_ground ()
 	{
 		Play.Level ();
-		var red = Play.Find ("redPlayer").transform;
-		var blue = Play.Find ("bluePlayer").transform;
+		var red = GameObject.Find ("redPlayer").transform;
+		var blue = GameObject.Find ("bluePlayer").transform;
 		Host.Hold (KeyCode.RightArrow);
 		Host.Run (0.5f);
 		Host.Release (KeyCode.RightArrow);
@@ -58,14 +58,14 @@ public class LevelTests
 	public void Buttons_move_the_active_player_each_step_until_released_and_jump_with_a_sound ()
 	{
 		Play.Level ();
-		var blue = Play.Find ("bluePlayer").transform;
+		var blue = GameObject.Find ("bluePlayer").transform;
 		Program.Click ("GameManager.btnChangeMove");
 		Program.Click ("GameManager.btnLeft");
 		Host.Run (0.5f);
 		Program.Click ("GameManager._upBtutton");
 		Host.Run (0.5f);
 		Assert.Equal (-3.5f, blue.position.x, 1);
-		Assert.Equal (0f, Play.Find ("redPlayer").transform.position.x, 3);
+		Assert.Equal (0f, GameObject.Find ("redPlayer").transform.position.x, 3);
 
 		Program.Click ("GameManager.btnJump");
 		Assert.Equal (1, Play.Count ("sound: jump"));
@@ -83,15 +83,15 @@ public class LevelTests
 		Host.Run (0.1f);
 		Assert.Equal (18f, camera.position.x, 3);
 		Assert.Equal (1f / 3f, camera.position.y, 2);
-		Assert.Equal (18f + 3.6f * 16f / 9f, Play.Find ("redPlayer").transform.position.x, 2);
-		Assert.Equal (26f, Play.Find ("bluePlayer").transform.position.x, 3);
+		Assert.Equal (18f + 3.6f * 16f / 9f, GameObject.Find ("redPlayer").transform.position.x, 2);
+		Assert.Equal (26f, GameObject.Find ("bluePlayer").transform.position.x, 3);
 	}
 
 	[Fact]
 	public void Spinning_block_turns_and_knocks_back_a_player_that_touches_it ()
 	{
 		Play.Level ();
-		var block = Play.Find ("cubRoration").transform;
+		var block = GameObject.Find ("cubRoration").transform;
 		float angle = block.rotation.eulerAngles.z;
 		var blue = Play.At ("bluePlayer", 18.3f);
 		Host.Run (0.1f);

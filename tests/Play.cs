@@ -39,12 +39,10 @@ static class Play
 
 	public static int Count (string printed) => output.ToString ().Split ('\n').Count (line => line.Trim () == printed);
 
-	public static GameObject Find (string name) => GameObject.Find (name);
-
 	/// <summary>Puts an object there, with the camera over it as if it had walked there.</summary>
 	public static Transform At (string name, float x, float y = 0.5f)
 	{
-		var t = Find (name).transform;
+		var t = GameObject.Find (name).transform;
 		t.position = new Vector3 (x, y, 0f);
 		Camera.main.transform.position = new Vector3 (x, 0f, -10f);
 		return t;

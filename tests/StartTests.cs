@@ -40,7 +40,7 @@ public class StartTests
 		Assert.Equal (1, Play.Count ("sound: bg"));
 
 		Host.Press (KeyCode.Escape);
-		Assert.True (Play.Find ("MoreGameQuit").activeSelf);
+		Assert.True (GameObject.Find ("MoreGameQuit").activeSelf);
 		Assert.False (Host.HasQuit);
 		Program.Click ("MenuDemoControl.OnRateButtonClick");
 		Assert.Equal (1, Play.Count ("open url: market://details?id=YOUR_APP_ID"));

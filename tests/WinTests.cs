@@ -9,7 +9,7 @@ public class WinTests
 		Play.At ("bluePlayer", 15f);
 		Play.At ("redPlayer", 16f);
 		Host.Run (0.04f);
-		Assert.Equal (0.5f, Play.Find ("cubDownLv1").GetComponent<Rigidbody2D> ().gravityScale);
+		Assert.Equal (0.5f, GameObject.Find ("cubDownLv1").GetComponent<Rigidbody2D> ().gravityScale);
 		Assert.Equal (1, Play.Count ("sound: vedich"));
 		Host.Run (1.9f);
 		Assert.Equal (1f, Time.timeScale);
@@ -24,7 +24,7 @@ public class WinTests
 		Assert.Equal (buildIndex, Play.Scene);
 		Assert.Equal (1f, Time.timeScale);
 		Assert.False (GameManagerDemo.Instance.WinPanel.activeSelf || GameManagerDemo.Instance.LosePanel.activeSelf);
-		var red = Play.Find ("redPlayer").transform;
+		var red = GameObject.Find ("redPlayer").transform;
 		Assert.Equal (0f, red.position.x, 3);
 		Host.Hold (KeyCode.RightArrow);
 		Host.Run (0.5f);
